@@ -21,9 +21,7 @@ namespace Outlook_SendMailItem
                     Outlook.Recipient currentUser = outlookApp.Session.CurrentUser;
                     System.Console.WriteLine(currentUser.Address);
                     outlookApp = null;
-                    // The "-" mode exits with 1, the same code as the usage error, while a
-                    // composed message exits with 0.
-                    return 1;
+                    return 0;
                 }
                 Outlook.MailItem mailItem =
                     (Outlook.MailItem)outlookApp.CreateItem(Outlook.OlItemType.olMailItem);
@@ -51,8 +49,9 @@ namespace Outlook_SendMailItem
             }
             catch (Exception e)
             {
-                // Any failure is printed and the program still returns 0.
+                // Any failure is printed and the program returns 1.
                 System.Console.WriteLine("{0} Exception caught: ", e);
+                return 1;
             }
             return 0;
         }

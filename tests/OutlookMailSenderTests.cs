@@ -25,7 +25,7 @@ namespace Outlook_SendMailItem
         public void DashPrintsCurrentUserAddress()
         {
             Environment.SetEnvironmentVariable("OUTLOOK_USER", "ann@example.com");
-            Assert.Equal("ann@example.com" + Environment.NewLine, Run(1, "-"));
+            Assert.Equal("ann@example.com" + Environment.NewLine, Run(0, "-"));
         }
 
         [Fact]
@@ -40,7 +40,7 @@ namespace Outlook_SendMailItem
         [Fact]
         public void MissingAttachmentIsCaught()
         {
-            string shown = Run(0, "bob@example.com", "Report", "hi", "/no/such/file");
+            string shown = Run(1, "bob@example.com", "Report", "hi", "/no/such/file");
             Assert.Contains("Exception caught", shown);
             Assert.DoesNotContain("To:", shown);
         }
