@@ -38,7 +38,7 @@ namespace Outlook_SendMailItem
                     // The attachment position is the body length plus 4, so it tracks the text
                     // passed as the body; "hi" gives 6. This line reads args[2], which always
                     // exists here because args.Length > 3.
-                    int position = Convert.ToInt32(args[2].Length) + 4;
+                    int position = args[2].Length + 4;
                     mailItem.Attachments.Add(source, adByValue, position, displayName);
                 }
                 // Passing true shows the message modally, so Main waits here until the user closes
